@@ -34,7 +34,7 @@ namespace WebApplication2.Controllers
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.Created, listMerchantRewards));
 
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is HttpResponseException))
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.BadRequest, "An error occurred while processing the request."));
             }
@@ -106,7 +106,7 @@ namespace WebApplication2.Controllers
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.Created, listStores));
 
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is HttpResponseException))
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.BadRequest, "An error occurred while processing the request."));
             }
@@ -126,7 +126,7 @@ namespace WebApplication2.Controllers
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.Created, Service.getListPromotion(id)));
 
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is HttpResponseException))
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.BadRequest, "An error occurred while processing the request."));
             }
@@ -155,7 +155,7 @@ namespace WebApplication2.Controllers
                 }
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.Created, true));
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is HttpResponseException))
             {
                 throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.BadRequest, "An error occurred while processing the request."));
             }
