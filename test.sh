@@ -1,7 +1,7 @@
 #!/bin/bash
 # Builds and starts the app with start.sh on a new database (run/testdb), checks it over HTTP, stops it.
 cd "$(dirname "$0")"
-rm -rf run/testdb
+rm -rf run/testdb && mkdir -p run
 DB=run/testdb ./start.sh > run/test.log 2>&1 &
 server=$!
 until curl -sf -o /dev/null http://127.0.0.1:8080/Help; do
