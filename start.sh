@@ -5,6 +5,9 @@ cd "$(dirname "$0")"
 DB=${DB:-run/db}
 PG="runuser -u postgres -- /usr/lib/postgresql/15/bin/"
 mkdir -p run
+# the postgres user must reach the data folder
+d=$PWD
+while [ "$d" ] && ! runuser -u postgres -- test -x "$PWD"; do chmod o+x "$d"; d=${d%/*}; done
 stop() {
     kill $pids 2>/dev/null
     [ -z "$pgstarted" ] || ${PG}pg_ctl -D "$DB" -m fast stop >/dev/null
