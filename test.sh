@@ -14,16 +14,18 @@ INSERT INTO store VALUES (1, 'Shop1', 'a.png', 'Street 1', '10,20'), (2, 'Shop2'
 INSERT INTO promotion VALUES (1, 1, 'Sale10', '2026-01-01', '2026-02-01', true), (2, 1, 'Ended', NULL, NULL, false), (3, 2, 'Sale20', '2026-03-01', '2026-04-01', true);
 INSERT INTO MerchantReward VALUES (1, 1, 'Cup', 10);"
 pass=0 fail=0
-# check NAME PATH WANT [NOTWANT]: GET PATH with curl options $A; "body code" must match the regex WANT and not NOTWANT
+# check NAME PATH WANT [NOTWANT]: GET PATH with curl options ${A[@]}; "body code" must match the regex WANT and not NOTWANT
 check() {
-    got=$(curl -s -w ' %{http_code}' $A "http://127.0.0.1:8080/$2")
+    got=$(curl -s -w ' %{http_code}' "${A[@]}" "http://127.0.0.1:8080/$2")
     if [[ $got =~ $3 && ( -z $4 || ! $got =~ $4 ) ]]; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL $1: $got"; fi
 }
-A=
+A=()
 check "anonymous caller" "api/Server/getLogin?UserName=a&PassWord=b" " 401$"
-A="-u u:x"
+A=(-u u:x)
 check "wrong Basic password" "api/Server/getReward" " 401$"
-A="-u u:p"
+A=(-H "Authorization: Basic !")
+check "malformed Basic header" "api/Server/getReward" " 401$"
+A=(-u u:p)
 check "getReward" "api/Server/getReward" '"IdSTORE":1,"Name":"Cup","Point":10}] 201$'
 check "getLogin right password" "api/Server/getLogin?UserName=u&PassWord=p" "^true 201$"
 check "getLogin wrong password" "api/Server/getLogin?UserName=u&PassWord=x" '^"Invalid database" 400$'
@@ -32,7 +34,7 @@ check "getListPromotion" "api/Server/getListPromotion?id=1" '"Description":"Sale
 check "getListPromotion bad id" "api/Server/getListPromotion?id=x" '"An error occurred while processing the request." 400$'
 check "getLoginClient right" "api/Server/getLoginClient?UserName=u&PassWord=p" "^true 201$"
 check "getLoginClient wrong" "api/Server/getLoginClient?UserName=u&PassWord=x" "^false 201$"
-A=
+A=()
 check "Help index" "Help" 'href="/Help/Api/GET-api-Server-getReward".*getLogin_UserName_PassWord".*getListStore".*getListPromotion_id".*getLoginClient_UserName_PassWord".* 200$'
 check "Help page" "Help/Api/GET-api-Server-getLogin_UserName_PassWord" 'getLogin.*UserName.*PassWord.*application/bson.*Binary JSON content. See http://bsonspec.org for details.* 200$'
 check "Help unknown api" "Help/Api/nothing" " 404$"

@@ -26,7 +26,15 @@ namespace WebApplication2
             {
                 return;
             }
-            string[] pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6))).Split(new[] { ':' }, 2);
+            string[] pair;
+            try
+            {
+                pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6))).Split(new[] { ':' }, 2);
+            }
+            catch (FormatException)
+            {
+                return;
+            }
             if (pair.Length == 2 && new systemdbEntities().accounts.Any(e => e.UserName == pair[0] && e.Password == pair[1]))
             {
                 Context.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, pair[0]) }, "Basic"));
