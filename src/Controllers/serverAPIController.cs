@@ -50,9 +50,7 @@ namespace WebApplication2.Controllers
         [Route("getLogin")]
         public bool getLogin(string UserName, string PassWord)
         {
-            var username = UserName;
-            var password = PassWord;
-            var check = db.accounts.Where(e => e.UserName == username && e.Password == password).Select(e => new
+            var check = db.accounts.Where(e => e.UserName == UserName && e.Password == PassWord).Select(e => new
             {
                 name = e.UserName,
                 pass = e.Password,
@@ -140,11 +138,9 @@ namespace WebApplication2.Controllers
         [Route("getLoginClient")]
         public bool getLoginClient(string UserName, string PassWord)
         {
-            var username = UserName;
-            var password = PassWord;
             try
             {
-                var check = db.accounts.Where(e => e.UserName == username && e.Password == password).Select(e => new
+                var check = db.accounts.Where(e => e.UserName == UserName && e.Password == PassWord).Select(e => new
                 {
                     name = e.UserName,
                     pass = e.Password,
